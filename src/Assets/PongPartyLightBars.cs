@@ -1,0 +1,124 @@
+using UnityEngine;
+
+public class PongPartyLightBars : MonoBehaviour
+{
+
+    public TimeLine instandOn;
+    public TimeLine instandOff;
+
+    public TimeLine waveOn;
+    public TimeLine waveOff;
+
+    public TimeLine bassWaveFast;
+    public TimeLine bassWaveNormal;
+
+    public TimeLine normalWave;
+    public TimeLine reversedWave;
+
+    public TimeLine reversedBassWave;
+
+    public GameObject light0;
+    public GameObject light1;
+    public GameObject light2;
+    public GameObject light3;
+    public GameObject light4;
+    public GameObject light5;
+    public GameObject light6;
+    public GameObject light7;
+    public GameObject light8;
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+
+    public void On()
+    {
+        instandOn.start = true;
+    }
+
+    public void Off()
+    {
+        instandOff.start = true;
+    }
+
+    public void WaveOn()
+    {
+        waveOn.start = true;
+    }
+
+    public void WaveOff()
+    {
+        waveOff.start = true;
+    }
+
+    public void BassWave()
+    {
+        bassWaveNormal.start = true;
+    }
+
+    public void BassWaveFast()
+    {
+        bassWaveFast.start = true;
+    }
+
+    public void ReversedBassWave()
+    {
+        reversedBassWave.start = true;
+    }
+
+    public void Wave()
+    {
+        normalWave.start = true;
+    }
+
+    public void ReversedWave()
+    {
+        reversedWave.start = true;
+    }
+
+    public void SetLightOn(int num)
+    {
+        if (num == 0)
+            light0.SetActive(true);
+        if (num == 1)
+            light1.SetActive(true);
+        if (num == 2)
+            light2.SetActive(true);
+        if (num == 3)
+            light3.SetActive(true);
+        if (num == 4)
+            light4.SetActive(true);
+        if (num == 5)
+            light5.SetActive(true);
+        if (num == 6)
+            light6.SetActive(true);
+        if (num == 7)
+            light7.SetActive(true);
+        if (num == 8)
+            light8.SetActive(true);
+    }
+
+    public void SetLightOff(int num)
+    {
+        if (num == 0)
+            light0.SetActive(false);
+        if (num == 1)
+            light1.SetActive(false);
+        if (num == 2)
+            light2.SetActive(false);
+        if (num == 3)
+            light3.SetActive(false);
+        if (num == 4)
+            light4.SetActive(false);
+        if (num == 5)
+            light5.SetActive(false);
+        if (num == 6)
+            light6.SetActive(false);
+        if (num == 7)
+            light7.SetActive(false);
+        if (num == 8)
+            light8.SetActive(false);
+    }
+}
