@@ -51,6 +51,7 @@ public class PongGameController : MonoBehaviour
     public void RoundReset()
     {
         ball.BallReset();
+        Player.PosReset();
         UpdateLable();
         info0.gameObject.SetActive(true);
         info1.gameObject.SetActive(true);
