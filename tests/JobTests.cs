@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -220,6 +221,13 @@ public class JobTests : Play
         Assert.False(Find("Music").activeSelf);
         Assert.Equal(0, scene.party.tick);
         Assert.True(Find("GlobalLight").activeSelf);
+        // After the 17 s the message asks for, the whole show: each tick scheduled once, in order, past 178.
+        Do("wait 1100");
+        int from = Printed.Length;
+        Do("P", "wait 7000");
+        string[] ticks = Printed.Substring(from).Split('\n').Where(line => int.TryParse(line, out int _)).ToArray();
+        Assert.Equal(Enumerable.Range(0, ticks.Length).Select(n => n.ToString()), ticks);
+        Assert.True(scene.party.tick > 180);
     }
 
     [Fact]

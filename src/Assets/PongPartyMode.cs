@@ -277,7 +277,7 @@ public class PongPartyMode : MonoBehaviour
                 TickAfter(0.1f);
             }
 
-            if (tick >= 27 && tick <= 57)
+            if (tick >= 27 && tick <= 56)
             {
                 cachNum1++;
                 cachNum0 = cachNum0 * -1;
@@ -481,7 +481,7 @@ public class PongPartyMode : MonoBehaviour
                 bars.BassWave();
                 TickAfter(0.5f);
             }
-            if (tick >= 149 && tick <= 156)
+            if (tick >= 149 && tick <= 155)
             {
                 left.Wave();
                 right.ReversedWave();
@@ -507,7 +507,7 @@ public class PongPartyMode : MonoBehaviour
             {
                 TickAfter(0.75f);
             }
-            if (tick >= 180 && tick <= 192)
+            if (tick >= 179 && tick <= 192)
             {
                 bars.BassWave();
                 TickAfter(1f);
